@@ -111,7 +111,7 @@ namespace CCS2012
             string[] filterParas = new string[1];
             filterParas = mFilterPara.Split(',');
 
-            if (Pubvar.accWeb.filterBoxPara(mChooseItem, mFromFormName, filterParas, out mDts) == false)
+            if (Pubvar.accWeb.filterBoxPara(mChooseItem, mFromFormName, filterParas, ref mDts) == false)
             {
                 MessageBox.Show(Pubvar.accWeb.ErrMsg);
                 return;

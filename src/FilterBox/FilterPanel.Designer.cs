@@ -1,4 +1,4 @@
-using DalberoLib;
+using CCSControl;
 
 namespace CCS2012
 {

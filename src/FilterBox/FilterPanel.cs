@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DalberoLib;
+using CCSControl;
 using AccessWeb;
-using PublicVar;
 using CCS2012.FilterFile;
 
 namespace CCS2012
@@ -611,7 +610,7 @@ namespace CCS2012
                         tN.setValue(r["Title"].ToString(), r["DefaultValue"].ToString());
                         tN.Index = Convert.ToInt16(r["ShowIndex"]);
                         tN.Enabled = Convert.ToBoolean(r["DefaultEnabled"]);
-                        tN.Top = 5;
+                        tN.Top = nTop;
                         tN.Left = 5;
                         nTop += tN.Height;
                         tableLayoutPanel1.Controls.Add(tN);
@@ -728,6 +727,8 @@ namespace CCS2012
                         tDYM.Enabled = Convert.ToBoolean(r.DefaultEnabled);
                         tDYM.FieldName = r.FieldName;
                         tDYM.Mark = r.Mark;
+                        tDYM.Top = nTop;
+                        tDYM.Left = 5;
                         nTop += tDYM.Height;
                         tableLayoutPanel1.Controls.Add(tDYM);
                         break;

@@ -1,5 +1,4 @@
-using Dalbero.LibForm.Interface;
-using Dalbero.Common;
+using CCSControl;
 
 namespace CCS2012
 {

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using Dalbero.LibForm.Interface;
+using CCSControl;
 using CCS2012.FilterFile;
 using Newtonsoft.Json;
-using Dalbero.Common;
 
 namespace CCS2012
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using PublicVar;
+using CCSControl;
 using AccessWeb;
 
 namespace CCS2012

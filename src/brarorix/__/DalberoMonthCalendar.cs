@@ -50,7 +50,14 @@ namespace CCS2012
 			}
 			this.frmYM.Left = form.Left + this.pictureBox1.Left;
 			this.frmYM.Top = form.Top + this.pictureBox1.Top + 30;
-			this.frmYM.ShowDialog();
+			if (this.frmYM.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				this.txtthisTime.Text = this.frmYM.YearMonth;
+				if (this.menologyHandler != null)
+				{
+					this.menologyHandler();
+				}
+			}
 		}
 
 		protected override void Dispose(bool disposing)

@@ -1,5 +1,4 @@
-using H.Controls;
-using H.Forms;
+using CCSControl;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -274,8 +273,8 @@ namespace CCS2012
 
 		private void InitializeComponent()
 		{
-			this.dalberoLabel1 = new H.Controls.DalberoLabel();
-			this.txt_find = new H.Controls.DalberoTextBox();
+			this.dalberoLabel1 = new CCSControl.DalberoLabel();
+			this.txt_find = new CCSControl.DalberoTextBox();
 			this.panel9 = new System.Windows.Forms.Panel();
 			this.listView1 = new System.Windows.Forms.ListView();
 			((System.ComponentModel.ISupportInitialize)base.mDts).BeginInit();

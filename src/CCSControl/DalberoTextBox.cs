@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace CCSControl
+{
+    public class DalberoTextBox : TextBox
+    {
+    }
+}
