@@ -50,7 +50,12 @@ namespace CCS2012
     }
     public override void ClearValue()
     {
-      txtSelectItem.Text = mDefaultValue;
+      foreach (Control c in tableLayoutPanel1.Controls)
+      {
+        if (c is CheckBox)
+          ((CheckBox)c).Checked = false;
+      }
+      setDefaultSelect();
     }
     public void setValue(string sTitle, string dt, string tSelectBox)
     {

@@ -41,14 +41,20 @@ namespace CCS2012.Tests
                 new FilterItem { ItemType = "TD", Title = "状态", ChooseBoxName = "status", FieldName = "orders.status", Mark = "in", DefaultValue = "未审核+已审核", ClearIndex = "1", ChooseValueIndex = 0, ChooseTextIndex = 0 },
                 new FilterItem { ItemType = "N", Title = "数量", ChooseBoxName = "qty", FieldName = "orders.qty", Mark = ">=", DefaultValue = "5" },
                 new FilterItem { ItemType = "T", Title = "业务员", ChooseBoxName = "sale_id", FieldName = "orders.sale_id", Mark = "in", DefaultValue = "全部" },
+                new FilterItem { ItemType = "DT", Title = "录入时间", ChooseBoxName = "inputtime", FieldName = "orders.inputtime", DefaultValue = "today" },
+                new FilterItem { ItemType = "DYM", Title = "统计月份", ChooseBoxName = "yearmonth", FieldName = "orders.ym", DefaultValue = "year" },
                 GP());
             FilterPanel20 panel = new FilterPanel20 { VersionString = "20" };
             using (Host("frmP20", panel))
             {
                 Box<TTbox>(panel, "company_name").Controls["textBox1"].Text = "华东";
+                string[] dt = Box<DTbox>(panel, "inputtime").getValue().Split(',');
                 SeekCondition c = panel.getChooseValue20();
+                // the DT and DYM ranges are split too, and the DYM box shows the year that its default gives
                 Assert.Equal(new[] { "orders.orderdate >= " + MonthAgo, "orders.orderdate < " + Today, "company.name = 华东",
-                    "orders.status in '未审核','已审核'", "orders.qty >= 5", "orders.sale_id in " }, Conds(c));
+                    "orders.status in '未审核','已审核'", "orders.qty >= 5", "orders.sale_id in ",
+                    "orders.inputtime >= " + dt[0], "orders.inputtime <= " + dt[1],
+                    "orders.ym >= " + DateTime.Now.AddYears(-1).ToString("yyyy-MM"), "orders.ym <= " + DateTime.Now.ToString("yyyy-MM") }, Conds(c));
                 Assert.Equal("orders.sale_id", c.Groupfield);
 
                 // choosing in the TD list hands on that row's value and clears the TT box (its ClearIndex)
@@ -61,6 +67,17 @@ namespace CCS2012.Tests
                 Assert.Equal("", panel.ReadTextValue(1));
                 td.ClearValue();
                 Assert.Equal("'未审核','已审核'", td.getValue());
+
+                // a cleared GP box goes back to its default grouping
+                GPbox gp = Box<GPbox>(panel, "total");
+                CheckBox company = Box<CheckBox>(gp, "chk01");
+                company.Checked = true;
+                Click(gp, "checkBoxClick");
+                Assert.Equal("orders.sale_id,orders.company_id", gp.getValue());
+                panel.ClearChooseValue(7);
+                Assert.False(company.Checked);
+                Assert.Equal("orders.sale_id", gp.getValue());
+                Assert.Equal("按:业务员", gp.Controls["txtSelectItem"].Text);
             }
         }
 
@@ -131,7 +148,7 @@ namespace CCS2012.Tests
             WriteSettings("frmInit1",
                 new FilterItem { ItemType = "D", FieldName = "o.d", DefaultValue = "month" },
                 new FilterItem { ItemType = "DT", FieldName = "o.dt", DefaultValue = "today" },
-                new FilterItem { ItemType = "DYM", FieldName = "o.ym", DefaultValue = "year", Mark = ">=" },
+                new FilterItem { ItemType = "DYM", FieldName = "o.ym", DefaultValue = "year" },
                 new FilterItem { ItemType = "TD", FieldName = "o.s", DefaultValue = "a+b", Mark = "in" },
                 new FilterItem { ItemType = "N", FieldName = "o.q", DefaultValue = "5" },
                 GP());
@@ -146,6 +163,12 @@ namespace CCS2012.Tests
                     "o.ym >= " + DateTime.Now.AddYears(-1).ToString("yyyy-MM"), "o.ym <= " + DateTime.Now.ToString("yyyy-MM"),
                     "o.s in 'a','b'", "o.q >= 5" }, Conds(c));
                 Assert.Equal("orders.sale_id", c.Groupfield);
+            }
+            // an item without a Mark compares with >=
+            panel20 = new FilterPanel20 { VersionString = "20" };
+            using (Host("frmInit2", panel20))
+            {
+                Assert.StartsWith("o.dt >= " + Today + " ", Conds(panel20.getInitValue20())[0]);
             }
             FilterPanel panel = new FilterPanel { VersionString = "20" };
             using (Host("frmInit2", panel))

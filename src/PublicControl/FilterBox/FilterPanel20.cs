@@ -128,6 +128,20 @@ namespace CCS2012
                             tSeekConditionParament.Mark = "<".Trim();
                             result.Condlist.Add(tSeekConditionParament);
                             continue;
+                        case "DT":
+                        case "DYM":
+                            ss = tValue.Split(new char[] { ',' });
+                            tSeekConditionParament = new SeekConditionParament();
+                            tSeekConditionParament.Value = ss[0];
+                            tSeekConditionParament.Fieldname = ((UserControlBox)this.tableLayoutPanel1.Controls[i]).FieldName;
+                            tSeekConditionParament.Mark = ">=";
+                            result.Condlist.Add(tSeekConditionParament);
+                            tSeekConditionParament = new SeekConditionParament();
+                            tSeekConditionParament.Value = ss[1];
+                            tSeekConditionParament.Fieldname = ((UserControlBox)this.tableLayoutPanel1.Controls[i]).FieldName;
+                            tSeekConditionParament.Mark = "<=";
+                            result.Condlist.Add(tSeekConditionParament);
+                            continue;
                         case "GP":
                             result.Groupfield = tValue;
                             continue;
@@ -248,7 +262,7 @@ namespace CCS2012
                             case "today":
                                 tSeekConditionParament = new SeekConditionParament();
                                 tSeekConditionParament.Fieldname = tItem.FieldName;
-                                tSeekConditionParament.Mark = tItem.Mark;
+                                tSeekConditionParament.Mark = tItem.Mark == "" ? ">=" : tItem.Mark;
                                 tSeekConditionParament.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                 result.Condlist.Add(tSeekConditionParament);
                                 tSeekConditionParament = new SeekConditionParament();
@@ -260,7 +274,7 @@ namespace CCS2012
                             default:
                                 tSeekConditionParament = new SeekConditionParament();
                                 tSeekConditionParament.Fieldname = tItem.FieldName;
-                                tSeekConditionParament.Mark = tItem.Mark;
+                                tSeekConditionParament.Mark = tItem.Mark == "" ? ">=" : tItem.Mark;
                                 tSeekConditionParament.Value = DateTime.Now.AddDays(Convert.ToInt16(tItem.DefaultValue)).ToString("yyyy-MM-dd HH:mm:ss");
                                 result.Condlist.Add(tSeekConditionParament);
                                 tSeekConditionParament = new SeekConditionParament();
@@ -277,7 +291,7 @@ namespace CCS2012
                             case "year":
                                 tSeekConditionParament = new SeekConditionParament();
                                 tSeekConditionParament.Fieldname = tItem.FieldName;
-                                tSeekConditionParament.Mark = tItem.Mark;
+                                tSeekConditionParament.Mark = tItem.Mark == "" ? ">=" : tItem.Mark;
                                 tSeekConditionParament.Value = DateTime.Now.AddYears(-1).ToString("yyyy-MM");
                                 result.Condlist.Add(tSeekConditionParament);
                                 tSeekConditionParament = new SeekConditionParament();
@@ -289,7 +303,7 @@ namespace CCS2012
                             default:
                                 tSeekConditionParament = new SeekConditionParament();
                                 tSeekConditionParament.Fieldname = tItem.FieldName;
-                                tSeekConditionParament.Mark = tItem.Mark;
+                                tSeekConditionParament.Mark = tItem.Mark == "" ? ">=" : tItem.Mark;
                                 tSeekConditionParament.Value = DateTime.Now.AddMonths(-Convert.ToInt16(tItem.DefaultValue)).ToString("yyyy-MM");
                                 result.Condlist.Add(tSeekConditionParament);
                                 tSeekConditionParament = new SeekConditionParament();
@@ -653,7 +667,7 @@ namespace CCS2012
                         switch (nitem.DefaultValue.ToLower())
                         {
                             case "year":
-                                newDYMbox.setValue(nitem.Title, DateTime.Now.ToString("yyyy-MM"), DateTime.Now.ToString("yyyy-MM"));
+                                newDYMbox.setValue(nitem.Title, DateTime.Now.AddYears(-1).ToString("yyyy-MM"), DateTime.Now.ToString("yyyy-MM"));
                                 break;
 
                             default:
