@@ -22,7 +22,6 @@ namespace CCS2012
     private TextBox txtSelectItem;
     private List<gpField> _selectGpfieldItems = new List<gpField>();
 
-    #region original method
     public GPbox()
     {
       InitializeComponent();
@@ -34,7 +33,6 @@ namespace CCS2012
       InitializeComponent();
       mFilterReadValue = tFilterReadValue;
     }
-    #endregion
     public List<gpField> SelectGpfieldItems
     {
       get { return _selectGpfieldItems; }

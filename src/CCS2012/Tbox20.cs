@@ -21,8 +21,6 @@ namespace CCS2012
     private TextBox textBox1;
     private Panel panel1;
 
-    #region original method
-
     public Tbox20()
     {
       InitializeComponent();
@@ -34,7 +32,6 @@ namespace CCS2012
       InitializeComponent();
       mFilterReadValue = tFilterReadValue;
     }
-    #endregion
     public override string getValue()
     {
       string sValue = "";
