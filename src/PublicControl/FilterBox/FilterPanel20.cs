@@ -98,8 +98,7 @@ namespace CCS2012
         {
             if (this.InvokeRequired)
             {
-                GetValueDelegate myDelegate = new GetValueDelegate(getChooseValue20);
-                return (SeekCondition)this.Invoke(myDelegate);
+                return (SeekCondition)this.Invoke(new GetValueDelegate(getChooseValue20));
             }
             if (this.tableLayoutPanel1.Controls.Count == 0)
             {
@@ -120,12 +119,12 @@ namespace CCS2012
                             tSeekConditionParament = new SeekConditionParament();
                             tSeekConditionParament.Value = ss[0];
                             tSeekConditionParament.Fieldname = ((UserControlBox)this.tableLayoutPanel1.Controls[i]).FieldName;
-                            tSeekConditionParament.Mark = ">=".Trim();
+                            tSeekConditionParament.Mark = ">=";
                             result.Condlist.Add(tSeekConditionParament);
                             tSeekConditionParament = new SeekConditionParament();
                             tSeekConditionParament.Value = ss[1];
                             tSeekConditionParament.Fieldname = ((UserControlBox)this.tableLayoutPanel1.Controls[i]).FieldName;
-                            tSeekConditionParament.Mark = "<".Trim();
+                            tSeekConditionParament.Mark = "<";
                             result.Condlist.Add(tSeekConditionParament);
                             continue;
                         case "DT":
@@ -165,8 +164,7 @@ namespace CCS2012
         {
             if (this.InvokeRequired)
             {
-                GetValueDelegate myDelegate = new GetValueDelegate(getInitValue20);
-                return (SeekCondition)this.Invoke(myDelegate);
+                return (SeekCondition)this.Invoke(new GetValueDelegate(getInitValue20));
             }
             bool tFirst = true;
             SeekCondition result = new SeekCondition();
@@ -359,7 +357,7 @@ namespace CCS2012
             {
                 return "";
             }
-            else if (Mark.ToLower().Trim() == "in".Trim())
+            else if (Mark.ToLower().Trim() == "in")
             {
                 string result = "";
                 foreach (string s in mDefaultValue.Split(new char[] { '+' }))
@@ -455,7 +453,7 @@ namespace CCS2012
                         newDbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newDbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                         rHeight += newDbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDbox);
 
                         break;
@@ -466,7 +464,7 @@ namespace CCS2012
                         newDLbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newDLbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                         rHeight += newDLbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDLbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDLbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDLbox);
                         break;
 
@@ -477,7 +475,7 @@ namespace CCS2012
                         newDTLbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newDTLbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                         rHeight += newDTLbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDTLbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDTLbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDTLbox);
                         break;
                     case "DT":
@@ -500,7 +498,7 @@ namespace CCS2012
                         newDTbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newDTbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                         rHeight += newDTbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDTbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDTbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDTbox);
                         break;
 
@@ -520,7 +518,7 @@ namespace CCS2012
                         newTbox.ChooseTextIndex = Convert.ToInt16(dr["ChooseTextIndex"]);
                         newTbox.frmName = frmName;
                         rHeight += newTbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newTbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newTbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newTbox);
                         break;
                     case "TT":
@@ -530,7 +528,7 @@ namespace CCS2012
                         newTTbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newTTbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                          rHeight += newTTbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newTTbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newTTbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newTTbox);
                         break;
                     case "TD":
@@ -540,7 +538,7 @@ namespace CCS2012
                         newTDbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newTDbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                         rHeight += newTDbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newTDbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newTDbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newTDbox);
                         break;
 
@@ -551,7 +549,7 @@ namespace CCS2012
                         newNbox.Index = Convert.ToInt16(dr["ShowIndex"]);
                         newNbox.Enabled = Convert.ToBoolean(dr["DefaultEnabled"]);
                         rHeight += newNbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newNbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newNbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newNbox);
                         break;
                 }
@@ -580,8 +578,7 @@ namespace CCS2012
             int nHeight = 0;
             foreach (FilterItem nitem in tFormFilter.LstItem)
             {
-                string tType = nitem.ItemType;
-                switch (tType)
+                switch (nitem.ItemType)
                 {
                     case "D":
 
@@ -606,7 +603,7 @@ namespace CCS2012
                         newDbox.FieldName = nitem.FieldName;
                         newDbox.Mark = nitem.Mark;
                         nHeight += newDbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDbox);
                         
                         break;
@@ -619,7 +616,7 @@ namespace CCS2012
                         newDLbox.FieldName = nitem.FieldName;
                         newDLbox.Mark = nitem.Mark;
                         nHeight += newDLbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDLbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDLbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDLbox);
 
                         break;
@@ -632,7 +629,7 @@ namespace CCS2012
                         newDTLbox.FieldName = nitem.FieldName;
                         newDTLbox.Mark = nitem.Mark;
                         nHeight += newDTLbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDTLbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDTLbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDTLbox);
                         break;
                     case "DT":
@@ -657,7 +654,7 @@ namespace CCS2012
                             newDTbox.FieldName = nitem.FieldName;
                             newDTbox.Mark = nitem.Mark;
                             nHeight += newDTbox.Height;
-                            this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDTbox.Height;
+                            this.tableLayoutPanel1.RowStyles[nIndex].Height = newDTbox.Height;
                             this.tableLayoutPanel1.Controls.Add(newDTbox);
                         }
                         break;
@@ -679,7 +676,7 @@ namespace CCS2012
                         newDYMbox.FieldName = nitem.FieldName;
                         newDYMbox.Mark = nitem.Mark ;
                         nHeight += newDYMbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newDYMbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newDYMbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newDYMbox);
                         break;
                     case "T":
@@ -699,7 +696,7 @@ namespace CCS2012
                             newTbox.ChooseTextIndex = Convert.ToInt16(nitem.ChooseTextIndex);
                             newTbox.frmName = frmName;
                             nHeight += newTbox.Height;
-                            this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newTbox.Height;
+                            this.tableLayoutPanel1.RowStyles[nIndex].Height = newTbox.Height;
                             this.tableLayoutPanel1.Controls.Add(newTbox);
                         }
                         break;
@@ -713,7 +710,7 @@ namespace CCS2012
                         newTTbox.frmName = frmName;
                         newTTbox.Mark = nitem.Mark;
                         nHeight += newTTbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newTTbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newTTbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newTTbox);
                         break;
                     case "TD":
@@ -730,7 +727,7 @@ namespace CCS2012
                         newTDbox.Mark = nitem.Mark;
                         newTDbox.setValue(nitem.Title, nitem.GridTitle, nitem .DefaultValue .Trim ());
                         nHeight += newTDbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newTDbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newTDbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newTDbox);
                         break;
                     case "N":
@@ -742,7 +739,7 @@ namespace CCS2012
                         newNbox.FieldName = nitem.FieldName;
                         newNbox.Mark = nitem.Mark;
                          nHeight += newNbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newNbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newNbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newNbox);
                         break;
                     case "GP":
@@ -754,7 +751,7 @@ namespace CCS2012
                         newGPbox.FieldName = nitem.FieldName;
                         newGPbox.Mark = nitem.Mark ;
                         nHeight += newGPbox.Height;
-                        this.tableLayoutPanel1.RowStyles[nIndex].Height = (float)newGPbox.Height;
+                        this.tableLayoutPanel1.RowStyles[nIndex].Height = newGPbox.Height;
                         this.tableLayoutPanel1.Controls.Add(newGPbox);
                         break;
                 }
