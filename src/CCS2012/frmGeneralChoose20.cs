@@ -12,7 +12,7 @@ namespace CCS2012
 	{
 		private bool bState;
 
-		private bool isNothing;
+		private bool bChecking;
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -50,15 +50,15 @@ namespace CCS2012
 
 		private String getFilterstr()
 		{
-			String text = "";
+			String whereStr = "";
 			if (this.txt_find.Text.Trim() != "")
 			{
 				String keyword = EscapeLikeValue(this.txt_find.Text.Trim());
 				foreach (DataColumn dataColumn in base.mDts.Tables[0].Columns)
 				{
-					text += String.Format("{0} like '%{1}%' or ", dataColumn.ColumnName, keyword);
+					whereStr += String.Format("{0} like '%{1}%' or ", dataColumn.ColumnName, keyword);
 				}
-				return text.Substring(0, text.Length - 3);
+				return whereStr.Substring(0, whereStr.Length - 3);
 			}
 			return "";
 		}
@@ -103,27 +103,25 @@ namespace CCS2012
 		{
 			if (base.mGridTitle != "")
 			{
-				String[] array = base.mGridTitle.Split(new char[]
+				String[] strs = base.mGridTitle.Split(new char[]
 				{
 					','
 				});
-				String[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < strs.Length; i++)
 				{
-					String text = array2[i];
-					String[] array3 = text.Split(new char[]
+					String[] header = strs[i].Split(new char[]
 					{
 						':'
 					});
 					ColumnHeader columnHeader = new ColumnHeader();
-					columnHeader.Text = array3[0].Trim();
-					if (array3.Length > 1)
+					columnHeader.Text = header[0].Trim();
+					if (header.Length > 1)
 					{
-						columnHeader.Width = (int)System.Convert.ToInt16(array3[1]);
+						columnHeader.Width = System.Convert.ToInt16(header[1]);
 					}
 					this.listView1.Columns.Add(columnHeader);
 				}
-				if (array.Length == 1)
+				if (strs.Length == 1)
 				{
 					this.listView1.Columns[0].Width = this.listView1.Width;
 				}
@@ -181,11 +179,11 @@ namespace CCS2012
 
 		public override void getServerData()
 		{
-			String[] array2 = base.mFilterPara.Split(new char[]
+			String[] filterParas = base.mFilterPara.Split(new char[]
 			{
 				';'
 			});
-			if (!Pubvar.accWeb.filterBoxPara(base.mChooseItem, base.mFromFormName, array2, ref base.mDts))
+			if (!Pubvar.accWeb.filterBoxPara(base.mChooseItem, base.mFromFormName, filterParas, ref base.mDts))
 			{
 				System.Windows.Forms.MessageBox.Show(Pubvar.accWeb.ErrMsg);
 				this.loadState1.optMode = -1;
@@ -206,22 +204,21 @@ namespace CCS2012
 			this.listView1.Items.Clear();
 			if (base.mDts.Tables.Count > 0)
 			{
-				int num = 0;
-				DataRow[] array = base.mDts.Tables[0].Select(this.getFilterstr());
-				DataRow[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				int nColumn = 0;
+				DataRow[] rows = base.mDts.Tables[0].Select(this.getFilterstr());
+				for (int i = 0; i < rows.Length; i++)
 				{
-					DataRow dataRow = array2[i];
+					DataRow dataRow = rows[i];
 					ListViewItem listViewItem = new ListViewItem();
-					for (num = 0; num < this.listView1.Columns.Count; num++)
+					for (nColumn = 0; nColumn < this.listView1.Columns.Count; nColumn++)
 					{
-						if (num == 0)
+						if (nColumn == 0)
 						{
-							listViewItem.Text = dataRow[num].ToString();
+							listViewItem.Text = dataRow[nColumn].ToString();
 						}
-						else if (num <= dataRow.ItemArray.Length)
+						else if (nColumn <= dataRow.ItemArray.Length)
 						{
-							listViewItem.SubItems.Add(dataRow[num].ToString());
+							listViewItem.SubItems.Add(dataRow[nColumn].ToString());
 						}
 					}
 					this.listView1.Items.Add(listViewItem);
@@ -231,31 +228,31 @@ namespace CCS2012
 
 		private void listView1_ItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
 		{
-			if (this.isNothing)
+			if (this.bChecking)
 			{
 				return;
 			}
-			this.isNothing = true;
-			int num = 0;
+			this.bChecking = true;
+			int nTextColumn = 0;
 			if (e.Item.SubItems.Count >= 2)
 			{
-				num = 1;
+				nTextColumn = 1;
 			}
-			if (e.Item.SubItems[num].Text.Equals("全部"))
+			if (e.Item.SubItems[nTextColumn].Text.Equals("全部"))
 			{
 				foreach (ListViewItem listViewItem in this.listView1.Items)
 				{
-					if (!listViewItem.SubItems[num].Text.Equals("全部"))
+					if (!listViewItem.SubItems[nTextColumn].Text.Equals("全部"))
 					{
 						listViewItem.Checked = e.Item.Checked;
 					}
 				}
 			}
-			else if (!e.Item.Checked && this.listView1.Items[0].Checked && this.listView1.Items[0].SubItems[num].Text.Equals("全部"))
+			else if (!e.Item.Checked && this.listView1.Items[0].Checked && this.listView1.Items[0].SubItems[nTextColumn].Text.Equals("全部"))
 			{
 				this.listView1.Items[0].Checked = false;
 			}
-			this.isNothing = false;
+			this.bChecking = false;
 		}
 
 		private void frmGeneralChoose20_Load(object sender, System.EventArgs e)
