@@ -59,9 +59,7 @@ namespace CCS2012
     {
       mDefaultValue = tSelectBox;
       label1.Text = sTitle;
-      string data = dt;
-
-      string[] arValue = data.Split(',');
+      string[] arValue = dt.Split(',');
       int rowCount = arValue.Length / 3;
       rowCount = rowCount + (arValue.Length % 3 == 0 ? 0 : 1);
       tableLayoutPanel1.Height = tableLayoutPanel1.Height + (rowCount - 1) * 30;
@@ -70,8 +68,7 @@ namespace CCS2012
       checkBoxCount = arValue.Length;
       for (int i = 0; i < checkBoxCount; i++)
       {
-        string s = arValue[i];
-        string[] strCheckBoxValue = s.Split(':');
+        string[] strCheckBoxValue = arValue[i].Split(':');
         CheckBox chk = new CheckBox();
         chk.Name = "chk" + i.ToString("D2");
         chk.Tag = strCheckBoxValue[0];
@@ -96,8 +93,7 @@ namespace CCS2012
     private void setDefaultSelect()
     {
       //设置默认值
-      string strDefaultData = mDefaultValue;
-      string[] strArray = strDefaultData.Split(',');
+      string[] strArray = mDefaultValue.Split(',');
       for (int i = 0; i < tableLayoutPanel1.Controls.Count; i++)
       {
         if (tableLayoutPanel1.Controls[i].GetType().ToString().Equals("System.Windows.Forms.CheckBox"))
@@ -107,7 +103,7 @@ namespace CCS2012
           {
             if (chk.Tag.ToString().Equals(strArray[j]))
             {
-              ((CheckBox)tableLayoutPanel1.Controls[i]).Checked = true;
+              chk.Checked = true;
             }
           }
         }
@@ -133,7 +129,7 @@ namespace CCS2012
             groupbyfield.Fieldname = chk.Tag.ToString();
             _selectGpfieldItems.Add(groupbyfield);
 
-            mRestValue = mRestValue + chk.Tag.ToString() + "" + ",";
+            mRestValue = mRestValue + chk.Tag.ToString() + ",";
             txtSelectItem.Text = txtSelectItem.Text + chk.Text + "+";
           }
         }

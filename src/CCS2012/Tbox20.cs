@@ -51,7 +51,7 @@ namespace CCS2012
       {
         if (mRestValue.Count > 0)
         {
-          sValue = mRestValue[0].ToString();
+          sValue = mRestValue[0];
         }
         else
         {

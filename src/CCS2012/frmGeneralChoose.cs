@@ -108,8 +108,7 @@ namespace CCS2012
 
         public override void getServerData()
         {
-            string[] filterParas = new string[1];
-            filterParas = mFilterPara.Split(',');
+            string[] filterParas = mFilterPara.Split(',');
 
             if (Pubvar.accWeb.filterBoxPara(mChooseItem, mFromFormName, filterParas, ref mDts) == false)
             {

@@ -84,7 +84,7 @@ namespace CCS2012{
              }
              get
              {
-                 return _value;;
+                 return _value;
              }
          }
      }
