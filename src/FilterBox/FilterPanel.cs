@@ -15,7 +15,7 @@ namespace CCS2012
         private int mY1;
         private Boolean mMove;
         public delegate void ButtonOkClickEventHandler();
-        private ButtonOkClickEventHandler c = null;
+        private ButtonOkClickEventHandler mButtonOK = null;
         private string mfrmName;
         private DataTable mdtFilterPara;
         private List<string> _constant = new List<string>();
@@ -39,11 +39,11 @@ namespace CCS2012
         {
             add
             {
-                c = (ButtonOkClickEventHandler)System.Delegate.Combine(c, value);
+                mButtonOK = (ButtonOkClickEventHandler)System.Delegate.Combine(mButtonOK, value);
             }
             remove
             {
-                c = (ButtonOkClickEventHandler)System.Delegate.Remove(c, value);
+                mButtonOK = (ButtonOkClickEventHandler)System.Delegate.Remove(mButtonOK, value);
             }
         }
 
@@ -836,8 +836,8 @@ namespace CCS2012
         private void btnOK_Click(object sender, EventArgs e)
         {
             mChooseValue = getChooseValue();
-            if (c != null)
-                c();
+            if (mButtonOK != null)
+                mButtonOK();
         }
 
         private void btnEsc_Click(object sender, EventArgs e)
@@ -891,8 +891,8 @@ namespace CCS2012
                 }
             }
             
-            if (c != null)
-                c();
+            if (mButtonOK != null)
+                mButtonOK();
         }
 
         private void toolButton2Type2_Click(object sender, EventArgs e)

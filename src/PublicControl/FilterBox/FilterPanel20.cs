@@ -417,9 +417,9 @@ namespace CCS2012
                 return;
             if (dtFilterPara.Rows.Count > this.tableLayoutPanel1.RowCount)
             {
-                int vTabel = this.tableLayoutPanel1.RowCount;
+                int nRowCount = this.tableLayoutPanel1.RowCount;
                 
-                for (int i = 1; i <= dtFilterPara.Rows.Count - vTabel; i++)
+                for (int i = 1; i <= dtFilterPara.Rows.Count - nRowCount; i++)
                 {
                     this.tableLayoutPanel1.RowCount = this.tableLayoutPanel1.RowCount + 1; 
                     this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute,30f));
@@ -567,8 +567,8 @@ namespace CCS2012
             }
             if (tFormFilter.LstItem.Count > this.tableLayoutPanel1.RowCount)
             {
-                int vTabel = this.tableLayoutPanel1.RowCount;
-                for (int i = 1; i <= tFormFilter.LstItem.Count - vTabel; i++)
+                int nRowCount = this.tableLayoutPanel1.RowCount;
+                for (int i = 1; i <= tFormFilter.LstItem.Count - nRowCount; i++)
                 {
                     this.tableLayoutPanel1.RowCount = this.tableLayoutPanel1.RowCount + 1;
                     this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30f));
