@@ -230,7 +230,7 @@ namespace CCS2012
             SeekConditionParament tp = null;
             tText.Groupfield = "NON";
 
-            FormFilter tFilter = FilterSetting.GetFormFilter(FindForm().Name);
+            FormFilter tFilter = FilterSetting.GetFormFilter(frmName);
             if (tFilter == null)
                 return null;
 

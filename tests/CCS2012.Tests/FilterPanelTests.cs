@@ -164,9 +164,9 @@ namespace CCS2012.Tests
                     "o.s in 'a','b'", "o.q >= 5" }, Conds(c));
                 Assert.Equal("orders.sale_id", c.Groupfield);
             }
-            // an item without a Mark compares with >=
-            panel20 = new FilterPanel20 { VersionString = "20" };
-            using (Host("frmInit2", panel20))
+            // an item without a Mark compares with >=; a panel whose form name is set reads that form's settings, not its host's
+            panel20 = new FilterPanel20 { VersionString = "20", frmName = "frmInit2" };
+            using (Host("frmInit1", panel20))
             {
                 Assert.StartsWith("o.dt >= " + Today + " ", Conds(panel20.getInitValue20())[0]);
             }
@@ -178,8 +178,8 @@ namespace CCS2012.Tests
                 Assert.StartsWith("o.dt >= " + Today + " ", c[0]);
                 Assert.StartsWith("o.dt <= " + Today + " ", c[1]);
             }
-            panel = new FilterPanel { VersionString = "20" };
-            using (Host("frmInit3", panel))
+            panel = new FilterPanel { VersionString = "20", frmName = "frmInit3" };
+            using (Host("frmInit1", panel))
             {
                 Assert.Equal(new[] { "o.d >= " + DateTime.Now.AddDays(-3).ToString("yyyy-MM-dd"), "o.d <= " + Today }, Conds(panel.getInitValue20()));
             }

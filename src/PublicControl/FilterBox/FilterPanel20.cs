@@ -170,7 +170,7 @@ namespace CCS2012
             SeekCondition result = new SeekCondition();
             SeekConditionParament tSeekConditionParament = null;
             result.Groupfield = "NON";
-            FilterFile.FormFilter tFormFilter = FilterSetting.GetFormFilter(this.FindForm().Name);
+            FilterFile.FormFilter tFormFilter = FilterSetting.GetFormFilter(this.frmName);
             if (tFormFilter == null)
             {
                 return null;
