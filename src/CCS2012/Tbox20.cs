@@ -111,7 +111,7 @@ namespace CCS2012
         }
       }
 
-      sSelectBox.ToLower();
+      sSelectBox = sSelectBox.ToLower();
       using (frmGeneralChoose20 frm = new frmGeneralChoose20(ss, sSelectBox, frmName, this.GridTitle, mDt))
       {
         //传递参数到 filterbox窗口

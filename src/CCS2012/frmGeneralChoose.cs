@@ -167,7 +167,7 @@ namespace CCS2012
                     index = dalberoDataGridView1.Rows.Add();
                     DataGridViewRow dgr = dalberoDataGridView1.Rows[index];
 
-                    for (int c = 0; c < dgr.Cells.Count; c++)
+                    for (int c = 0; c < dgr.Cells.Count && c < dr.ItemArray.Length; c++)
                         dgr.Cells[c].Value = dr[c];
 
                 }

@@ -158,7 +158,7 @@ namespace CCS2012
 				{
 					this.mChooseValue.Add(listViewItem.Text);
 				}
-				if (listViewItem.Index == 0 && listViewItem.Checked)
+				if (listViewItem.Index == 0 && listViewItem.Checked && listViewItem.SubItems[listViewItem.SubItems.Count >= 2 ? 1 : 0].Text.Equals("全部"))
 				{
 					break;
 				}
@@ -216,7 +216,7 @@ namespace CCS2012
 						{
 							listViewItem.Text = dataRow[nColumn].ToString();
 						}
-						else if (nColumn <= dataRow.ItemArray.Length)
+						else if (nColumn < dataRow.ItemArray.Length)
 						{
 							listViewItem.SubItems.Add(dataRow[nColumn].ToString());
 						}

@@ -54,12 +54,24 @@ namespace CCS2012.Tests
                 Assert.Equal(new[] { "张伟" }, frm.ChooseText);
                 Assert.Equal(new[] { "S01" }, frm.ChooseValue);
             }
+            // a title with more columns than the list, and a search that hides the 全部 row: every checked row is handed back
+            using (frmGeneralChoose20 frm = new frmGeneralChoose20("", "sale_id", "frmX", "代码,业务员,备注", SaleList()))
+            {
+                frm.ChooseValueIndex = 0;
+                frm.Show();
+                ListView lv = Field<ListView>(frm, "listView1");
+                Field<TextBox>(frm, "txt_find").Text = "S0";
+                lv.Items[0].Checked = true;
+                lv.Items[2].Checked = true;
+                Click(frm, "buttonSelect1_Click");
+                Assert.Equal(new[] { "S01", "S03" }, frm.ChooseValue);
+            }
         }
 
         [Fact]
         public void GeneralChoose_HandsBackTextAndValueOfTheCurrentRow()
         {
-            using (frmGeneralChoose frm = new frmGeneralChoose("", "sale_id", "frmX", "代码,业务员", SaleList()))
+            using (frmGeneralChoose frm = new frmGeneralChoose("", "sale_id", "frmX", "代码,业务员,备注", SaleList())) // one column more than the list
             {
                 frm.ChooseValueIndex = 0;
                 frm.ChooseTextIndex = 1;
